@@ -90,7 +90,7 @@ namespace ColorUtil.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !(f is Form1));
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (form == null) return;
                 timer.Stop();
                 action(form);
