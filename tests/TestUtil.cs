@@ -16,6 +16,7 @@ namespace ColorUtil.Tests
         public const BindingFlags ALL = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         public static readonly string configPath = typeof(ConfigAppSettings).Assembly.Location + ".config";
         protected Form1 form1;
+        private static System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
 
         [DllImport("User32.DLL")]
         public static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
@@ -33,6 +34,7 @@ namespace ColorUtil.Tests
         [TearDown]
         public void stopForm1()
         {
+            timers.ForEach(t => t.Stop());
             if (form1 == null) return;
             get<KeyboardHook>(form1, "kh").UnHook();
             get<MouseHook>(form1, "mh").Stop();
@@ -87,6 +89,7 @@ namespace ColorUtil.Tests
         public static void whenShown<T>(Action<T> action) where T : Form
         {
             Timer timer = new Timer();
+            timers.Add(timer);
             timer.Interval = 50;
             timer.Tick += delegate
             {
