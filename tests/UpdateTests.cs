@@ -82,18 +82,20 @@ namespace ColorUtil.Tests
         }
 
         [Test]
-        public void checkingByHandReportsABrokenFileAndNoServer()
+        public void checkingByHandReportsTheSameVersionABrokenFileAndNoServer()
         {
             form1 = startForm1();
-            foreach (string url in new[] { server + "broken.xml", "http://127.0.0.1:18767/update.xml" })
+            ConfigInfo.version = "9.9";
+            string[,] cases = { { server + "ok.xml", "系统提示(9.9)" }, { server + "broken.xml", "服务器错误" }, { "http://127.0.0.1:18767/update.xml", "检测更新" } };
+            for (int i = 0; i < cases.GetLength(0); i++)
             {
                 string title = null;
                 whenShown<Form>(box => { title = box.Text; box.Close(); });
-                ConfigInfo.xmlUpdateUrl = url;
+                ConfigInfo.xmlUpdateUrl = cases[i, 0];
                 form1.checkUpdate(false);
                 DateTime end = DateTime.Now.AddSeconds(3);
                 while (title == null && DateTime.Now < end) pump(50);
-                Assert.AreEqual(url.EndsWith("broken.xml") ? "服务器错误" : "检测更新", title);
+                Assert.AreEqual(cases[i, 1], title);
             }
         }
     }
