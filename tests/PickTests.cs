@@ -44,8 +44,7 @@ namespace ColorUtil.Tests
             call(form1, "newColor_Leave", null, null);
             Button btnScreen = get<Button>(form1, "btnScreen");
             btnScreen.PerformClick();
-            pump(1500);
-            Assert.AreEqual(redWindow.BackColor.ToArgb(), newColor().ToArgb());
+            Assert.IsTrue(waitFor(() => newColor().ToArgb() == redWindow.BackColor.ToArgb(), 5000));
             Assert.AreEqual("11223344", text(form1, "oldColor"));
             Assert.IsTrue(get<Form>(form1, "pickupColorForm").Visible);
             btnScreen.PerformClick();
@@ -60,7 +59,8 @@ namespace ColorUtil.Tests
             ConfigInfo.viewColorModeIndex = 1;
             Button btnScreen = get<Button>(form1, "btnScreen");
             btnScreen.PerformClick();
-            pump(1500);
+            PickupColorForm pickupColorForm = get<PickupColorForm>(form1, "pickupColorForm");
+            Assert.IsTrue(waitFor(() => pickupColorForm.getBackColor().ToArgb() == redWindow.BackColor.ToArgb(), 5000));
             Assert.AreEqual(Color.White.ToArgb(), newColor().ToArgb());
             btnScreen.PerformClick();
             Assert.AreEqual(redWindow.BackColor.ToArgb(), newColor().ToArgb());

@@ -78,6 +78,13 @@ namespace ColorUtil.Tests
             } while (DateTime.Now < end);
         }
 
+        public static bool waitFor(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition() && DateTime.Now < end) pump(50);
+            return condition();
+        }
+
         // 按下再依次松开按键，如用户按组合键
         public static void pressKeys(params Keys[] keys)
         {

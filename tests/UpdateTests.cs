@@ -57,14 +57,8 @@ namespace ColorUtil.Tests
 
         private UpdateForm waitForUpdateForm(int ms)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                UpdateForm form = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible);
-                if (form != null) return form;
-                pump(50);
-            }
-            return null;
+            waitFor(() => Application.OpenForms.OfType<UpdateForm>().Any(f => f.Visible), ms);
+            return Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible);
         }
 
         [Test]
@@ -93,8 +87,7 @@ namespace ColorUtil.Tests
                 whenShown<Form>(box => { title = box.Text; box.Close(); });
                 ConfigInfo.xmlUpdateUrl = cases[i, 0];
                 form1.checkUpdate(false);
-                DateTime end = DateTime.Now.AddSeconds(3);
-                while (title == null && DateTime.Now < end) pump(50);
+                waitFor(() => title != null, 5000);
                 Assert.AreEqual(cases[i, 1], title);
             }
         }
