@@ -886,10 +886,10 @@ namespace ColorUtil
         //更新RGBA 设置后当前颜色的值
         private void updateCurrentColor()
         {
-            int r = int.Parse(this.currentR.Text);
-            int g = int.Parse(this.currentG.Text);
-            int b = int.Parse(this.currentB.Text);
-            int a = int.Parse(this.currentA.Text);
+            int r = (this.currentR.Text == "") ? this.pnlCurrentColor.BackColor.R : int.Parse(this.currentR.Text);
+            int g = (this.currentG.Text == "") ? this.pnlCurrentColor.BackColor.G : int.Parse(this.currentG.Text);
+            int b = (this.currentB.Text == "") ? this.pnlCurrentColor.BackColor.B : int.Parse(this.currentB.Text);
+            int a = (this.currentA.Text == "") ? this.pnlCurrentColor.BackColor.A : int.Parse(this.currentA.Text);
             if (r < 0 || r > 255) r = this.currentColor.BackColor.R;
             if (g < 0 || g > 255) g = this.currentColor.BackColor.G;
             if (b < 0 || b > 255) b = this.currentColor.BackColor.B;
@@ -929,10 +929,10 @@ namespace ColorUtil
         
         private void updateOldColor()
         {
-            int r = int.Parse(this.oldR.Text);
-            int g = int.Parse(this.oldG.Text);
-            int b = int.Parse(this.oldB.Text);
-            int a = int.Parse(this.oldA.Text);
+            int r = (this.oldR.Text == "") ? this.pnlOldColor.BackColor.R : int.Parse(this.oldR.Text);
+            int g = (this.oldG.Text == "") ? this.pnlOldColor.BackColor.G : int.Parse(this.oldG.Text);
+            int b = (this.oldB.Text == "") ? this.pnlOldColor.BackColor.B : int.Parse(this.oldB.Text);
+            int a = (this.oldA.Text == "") ? this.pnlOldColor.BackColor.A : int.Parse(this.oldA.Text);
             if (r < 0 || r > 255) r = this.oldColor.BackColor.R;
             if (g < 0 || g > 255) g = this.oldColor.BackColor.G;
             if (b < 0 || b > 255) b = this.oldColor.BackColor.B;
@@ -971,10 +971,10 @@ namespace ColorUtil
         
         private void updateNewColor()
         {
-            int r = int.Parse(this.newR.Text);
-            int g = int.Parse(this.newG.Text);
-            int b = int.Parse(this.newB.Text);
-            int a = int.Parse(this.newA.Text);
+            int r = (this.newR.Text == "") ? this.pnlNewColor.BackColor.R : int.Parse(this.newR.Text);
+            int g = (this.newG.Text == "") ? this.pnlNewColor.BackColor.G : int.Parse(this.newG.Text);
+            int b = (this.newB.Text == "") ? this.pnlNewColor.BackColor.B : int.Parse(this.newB.Text);
+            int a = (this.newA.Text == "") ? this.pnlNewColor.BackColor.A : int.Parse(this.newA.Text);
             if (r < 0 || r > 255) r = this.newColor.BackColor.R;
             if (g < 0 || g > 255) g = this.newColor.BackColor.G;
             if (b < 0 || b > 255) b = this.newColor.BackColor.B;

@@ -45,6 +45,10 @@ namespace ColorUtil.Tests
             setText("currentB", "5");
             call(form1, "currentB_KeyPress", null, new KeyPressEventArgs('\r'));
             Assert.AreEqual("0aff05ff", text(form1, "currentColor"));
+            // 清空数值框后按Enter，保留原值
+            setText("currentB", "");
+            call(form1, "currentB_KeyPress", null, new KeyPressEventArgs('\r'));
+            Assert.AreEqual("5", text(form1, "currentB"));
         }
 
         [Test]
