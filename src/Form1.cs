@@ -467,7 +467,7 @@ namespace ColorUtil
         /// <param name="e"></param>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (ConfigInfo.notifyIcon == 2 || ConfigInfo.notifyIcon == 3)
+            if ((ConfigInfo.notifyIcon == 2 || ConfigInfo.notifyIcon == 3) && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 updateNotifyIcon();

@@ -172,6 +172,10 @@ namespace ColorUtil.Tests
             pump(100);
             Assert.IsFalse(form1.Visible);
             Assert.IsFalse(form1.IsDisposed);
+            // 关机或注销时不阻止关闭
+            FormClosingEventArgs shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            call(form1, "Form1_FormClosing", null, shutdown);
+            Assert.IsFalse(shutdown.Cancel);
             // 最小化到托盘：点击最小化按钮时的WM_SYSCOMMAND(SC_MINIMIZE)
             form1.Show();
             ConfigInfo.notifyIcon = 1;
