@@ -577,13 +577,14 @@ namespace ColorUtil
                         Color retColor = Color.White;
                         try
                         {
-                            Bitmap img = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
+                            Rectangle bounds = Screen.FromPoint(MousePosition).Bounds;
+                            Bitmap img = new Bitmap(bounds.Width, bounds.Height);
                             Graphics graphics = Graphics.FromImage(img);
-                            graphics.CopyFromScreen(0, 0, 0, 0, Screen.PrimaryScreen.Bounds.Size);
-                            retColor = img.GetPixel(MousePosition.X, MousePosition.Y);
+                            graphics.CopyFromScreen(bounds.X, bounds.Y, 0, 0, bounds.Size);
+                            retColor = img.GetPixel(MousePosition.X - bounds.X, MousePosition.Y - bounds.Y);
                             if (pickupColorForm != null)
                             {
-                                pickupColorForm.setImage(img, MousePosition.X, MousePosition.Y);
+                                pickupColorForm.setImage(img, MousePosition.X - bounds.X, MousePosition.Y - bounds.Y);
                             }
                             graphics.Dispose();
                             img.Dispose();

@@ -49,6 +49,12 @@ namespace ColorUtil.Tests
             Assert.IsTrue(get<Form>(form1, "pickupColorForm").Visible);
             btnScreen.PerformClick();
             Assert.IsFalse(get<MouseHook>(form1, "mh").IsStarted);
+            // 第二个显示器上的点
+            redWindow.Bounds = new Rectangle(1100, 0, 200, 150);
+            Cursor.Position = new Point(1200, 75);
+            pump(200);
+            btnScreen.PerformClick();
+            Assert.IsTrue(waitFor(() => newColor().ToArgb() == redWindow.BackColor.ToArgb(), 5000));
         }
 
         [Test]
