@@ -359,8 +359,7 @@ namespace ColorUtil
             string notifyIcon = ConfigAppSettings.GetValue("notifyIcon");
             try
             {
-                int tempV = int.Parse(notifyIcon);
-                ConfigInfo.notifyIcon = tempV;
+                ConfigInfo.notifyIcon = int.Parse(notifyIcon);
             }
             catch
             {
@@ -388,8 +387,7 @@ namespace ColorUtil
             {
                 try
                 {
-                    int temp = int.Parse(historyColorListMaxCountStr.Trim());
-                    ConfigInfo.historyColorListMaxCount = temp;
+                    ConfigInfo.historyColorListMaxCount = int.Parse(historyColorListMaxCountStr.Trim());
                 }
                 catch
                 {
@@ -441,8 +439,6 @@ namespace ColorUtil
         // 鼠标按下事件的消息处理函数   
         public void m_MouseDown(object sender, MouseEventArgs e)
         {
-            int x = e.Location.X;
-            int y = e.Location.Y;
             if (e.Button == MouseButtons.Middle)
             {
                 stopScreen();
