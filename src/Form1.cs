@@ -564,7 +564,7 @@ namespace ColorUtil
                 if (ConfigInfo.viewColorModeIndex != 1) setNewOldColor(this.newColor.BackColor);
                 this.TopMost = false;
                 tim.Interval = 1;
-                tim.Tick += new EventHandler(delegate(object param0, EventArgs param1)
+                tim.Tick += new EventHandler(delegate(object sender, EventArgs e)
                 {
                     if (oldMousePositionX != MousePosition.X || oldMousePositionY != MousePosition.Y)
                     {
@@ -1349,45 +1349,45 @@ namespace ColorUtil
             new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
         }
          // 在主线程中显示对话消息框
-        public void showDialogOnMainThread(string text, MessageBoxIcon msgIcont)
+        public void showDialogOnMainThread(string text, MessageBoxIcon msgIcon)
         {
             DialogInfo dialogInfo = new DialogInfo();
             dialogInfo.text = text;
-            dialogInfo.msgIcon = msgIcont;
-            new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
-        }
-         // 在主线程中显示对话消息框
-        public void showDialogOnMainThread(string text, string tile)
-        {
-            DialogInfo dialogInfo = new DialogInfo();
-            dialogInfo.text = text;
-            dialogInfo.title = tile;
-            new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
-        }
-         // 在主线程中显示对话消息框
-        public void showDialogOnMainThread(string text, string tile, MessageBoxIcon msgIcon)
-        {
-            DialogInfo dialogInfo = new DialogInfo();
-            dialogInfo.text = text;
-            dialogInfo.title = tile;
             dialogInfo.msgIcon = msgIcon;
             new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
         }
          // 在主线程中显示对话消息框
-        public void showDialogOnMainThread(string text, string tile, MessageBoxButtons msgButton)
+        public void showDialogOnMainThread(string text, string title)
         {
             DialogInfo dialogInfo = new DialogInfo();
             dialogInfo.text = text;
-            dialogInfo.title = tile;
+            dialogInfo.title = title;
+            new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
+        }
+         // 在主线程中显示对话消息框
+        public void showDialogOnMainThread(string text, string title, MessageBoxIcon msgIcon)
+        {
+            DialogInfo dialogInfo = new DialogInfo();
+            dialogInfo.text = text;
+            dialogInfo.title = title;
+            dialogInfo.msgIcon = msgIcon;
+            new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
+        }
+         // 在主线程中显示对话消息框
+        public void showDialogOnMainThread(string text, string title, MessageBoxButtons msgButton)
+        {
+            DialogInfo dialogInfo = new DialogInfo();
+            dialogInfo.text = text;
+            dialogInfo.title = title;
             dialogInfo.msgButton = msgButton;
             new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
         }
         // 在主线程中显示对话消息框
-        public void showDialogOnMainThread(string text, string tile, MessageBoxButtons msgButton, MessageBoxIcon msgIcon)
+        public void showDialogOnMainThread(string text, string title, MessageBoxButtons msgButton, MessageBoxIcon msgIcon)
         {
             DialogInfo dialogInfo = new DialogInfo();
             dialogInfo.text = text;
-            dialogInfo.title = tile;
+            dialogInfo.title = title;
             dialogInfo.msgButton = msgButton;
             dialogInfo.msgIcon = msgIcon;
             new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ThreadProcSafePostForShowDialog)).Start(dialogInfo);
