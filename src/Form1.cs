@@ -99,9 +99,9 @@ namespace ColorUtil
         // 使用SynchronizationContext在主线程中激活窗口
         private void ThreadProcSafePost()
         {
-            m_SyncContext.Post(new System.Threading.SendOrPostCallback(SetTextSafePost), "This text was set safely by SynchronizationContext-Post.");
+            m_SyncContext.Post(new System.Threading.SendOrPostCallback(postActivate), null);
         }
-        private void SetTextSafePost(object text)
+        private void postActivate(object obj)
         {
             System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(100));
             Activate();
